@@ -54,18 +54,8 @@ namespace Installerific.Install
 
             foreach (var shortcut in info.WindowsInfo.WindowsShortcuts)
             {
-                var filepath = Path.Combine(destinationPath, shortcut.FilePath);
-                var iconpath = Path.Combine(destinationPath, shortcut.IconPath);
-                // Enum.Parse throws if the stored name is not a ShortcutType member; the match is
-                // case-sensitive.
-                var shortcutType = (ShortcutType)Enum.Parse(typeof(ShortcutType), shortcut.ShortcutType);
-
-                WindowsShortCut wshShortcut = new WindowsShortCut();
-                wshShortcut.ShortcutFolder = shortcut.ShortcutFolder;
-                wshShortcut.FilePath = filepath;
-                wshShortcut.IconPath = iconpath;
-                wshShortcut.Description = shortcut.Description;
-                wshShortcut.Name = shortcut.Name;
+                ShortcutType shortcutType;
+                WindowsShortCut wshShortcut = GetWindowsShortCut(shortcut, destinationPath, out shortcutType);
                 progressAction($"Removing {shortcutType.ToString().InsertSpaces()} Shortcut {shortcut.Name}");
 
                 switch (shortcutType)
@@ -74,12 +64,7 @@ namespace Installerific.Install
                         makeShortCut.RemoveShortcutFromDesktop(wshShortcut);
                         break;
                     case ShortcutType.StartMenu:
-                        // Records the folder of the first start menu shortcut that targets the
-                        // main executable. The Uninstall shortcut is looked for there.
-                        if (string.IsNullOrEmpty(executableShortcutFolder))
-                            if (Path.GetFileName(info.EXELocation) == Path.GetFileName(filepath))
-                                executableShortcutFolder = wshShortcut.ShortcutFolder;
-
+                        executableShortcutFolder = GetExecutableShortcutFolder(info, executableShortcutFolder, wshShortcut);
                         makeShortCut.RemoveShortcutFromStartMenu(wshShortcut);
                         break;
                     case ShortcutType.TaskBar:
@@ -94,7 +79,49 @@ namespace Installerific.Install
             }
 
             // The Uninstall shortcut is not in the project's list, so it is removed separately.
-            // Without a recorded folder it falls back to Author\ProductName.
+            makeShortCut.RemoveShortcutFromStartMenu(GetUninstallShortCut(info, executableShortcutFolder));
+        }
+
+        /// <summary>
+        /// The project's shortcut with its paths combined with the install folder
+        /// </summary>
+        internal static WindowsShortCut GetWindowsShortCut(Logic.Entities.Shortcut shortcut, string destinationPath, out ShortcutType shortcutType)
+        {
+            var filepath = Path.Combine(destinationPath, shortcut.FilePath);
+            var iconpath = Path.Combine(destinationPath, shortcut.IconPath);
+            // Enum.Parse throws if the stored name is not a ShortcutType member; the match is
+            // case-sensitive.
+            shortcutType = (ShortcutType)Enum.Parse(typeof(ShortcutType), shortcut.ShortcutType);
+
+            WindowsShortCut wshShortcut = new WindowsShortCut();
+            wshShortcut.ShortcutFolder = shortcut.ShortcutFolder;
+            wshShortcut.FilePath = filepath;
+            wshShortcut.IconPath = iconpath;
+            wshShortcut.Description = shortcut.Description;
+            wshShortcut.Name = shortcut.Name;
+            return wshShortcut;
+        }
+
+        /// <summary>
+        /// Records the folder of the first start menu shortcut that targets the main executable.
+        /// The Uninstall shortcut is looked for there.
+        /// </summary>
+        internal static string GetExecutableShortcutFolder(ProjectInfo info, string executableShortcutFolder, WindowsShortCut wshShortcut)
+        {
+            var filepath = wshShortcut.FilePath;
+            if (string.IsNullOrEmpty(executableShortcutFolder))
+                if (Path.GetFileName(info.EXELocation) == Path.GetFileName(filepath))
+                    executableShortcutFolder = wshShortcut.ShortcutFolder;
+
+            return executableShortcutFolder;
+        }
+
+        /// <summary>
+        /// The start menu shortcut "Uninstall", in the folder recorded for the main executable.
+        /// Without a recorded folder it falls back to Author\ProductName.
+        /// </summary>
+        internal static WindowsShortCut GetUninstallShortCut(ProjectInfo info, string executableShortcutFolder)
+        {
             WindowsShortCut wshUninstall = new WindowsShortCut();
 
             if (!string.IsNullOrEmpty(executableShortcutFolder))
@@ -103,12 +130,22 @@ namespace Installerific.Install
                 wshUninstall.ShortcutFolder = Path.Combine(info.Author, info.ProductName);
 
             wshUninstall.Name = "Uninstall";
-            makeShortCut.RemoveShortcutFromStartMenu(wshUninstall);
+            return wshUninstall;
         }
 
         private void RemoveFromProgramsAndFeatures(ProjectInfo info, string destinationPath, ProgressDelegate progressAction)
         {
             progressAction("Removing from programs and features");
+            WindowsInstallerLogic logic = new WindowsInstallerLogic();
+            logic.RemoveFromProgramsAndFeatures(GetWindowsApplication(info, destinationPath));
+        }
+
+        /// <summary>
+        /// The product as Programs and Features lists it, uninstalled by the Uninstall.exe in the
+        /// install folder
+        /// </summary>
+        internal static WindowsApplication GetWindowsApplication(ProjectInfo info, string destinationPath)
+        {
             var uninstallLocation = Path.Combine(destinationPath, "Uninstall.exe");
 
             // Example UninstallerString: C:\App\Uninstall.exe /UNINSTALL /DESTINATION="C:\App".
@@ -126,8 +163,7 @@ namespace Installerific.Install
                 Contact = info.WindowsInfo.Contact
             };
 
-            WindowsInstallerLogic logic = new WindowsInstallerLogic();
-            logic.RemoveFromProgramsAndFeatures(app);
+            return app;
         }
 
         private bool RemoveFiles(string destinationPath, string exeFilename, ProgressDelegate progressAction)

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Installerific.Common;
 using Installerific.Install.Properties;
-using Installerific.Logic;
 using Installerific.Logic.Entities;
 using TortaliaSoftware.Common.Gui;
 using TortaliaSoftware.Common;

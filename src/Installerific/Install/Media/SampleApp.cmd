@@ -1,0 +1,3 @@
+@echo off
+echo Sample App is installed and running.
+pause

@@ -1,0 +1,9 @@
+namespace Installerific.Logic.Entities
+{
+    /// <summary>
+    /// Category of a RegistryAction
+    /// </summary>
+    public enum RegistryActionCategory
+    {
+    }
+}
