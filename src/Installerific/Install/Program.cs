@@ -14,6 +14,8 @@ namespace Installerific.Install
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             var form = new frmMain(new StartParms(args));
+            // A silent run closes the form while it is still being shown, which Mono's message loop
+            // does not notice by itself, so closing the form ends the program explicitly.
             form.FormClosed += (sender, e) => Application.Exit();
             Application.Run(form);
         }
