@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TortaliaSoftware.ThemedWizard;
@@ -6,7 +7,7 @@ using static Installerific.Tests.FormDriver;
 
 namespace Installerific.Tests
 {
-    public class WizardTests
+    public class WizardTests : IDisposable
     {
         private readonly Form _form = new Form { Width = 600, Height = 400 };
         private readonly Wizard _wizard = new Wizard { Dock = DockStyle.Fill };
@@ -27,6 +28,11 @@ namespace Installerific.Tests
             Application.DoEvents();
         }
 
+        public void Dispose()
+        {
+            _form.Close();
+        }
+
         [Fact]
         public void ClickedThroughFromTheFirstPageToFinish()
         {
@@ -41,7 +47,6 @@ namespace Installerific.Tests
             Click(_wizard, "&Finish");
 
             Assert.Equal(new[] { "loaded 0", "next 0", "loaded 1", "next 1", "loaded 2", "finish" }, _events);
-            _form.Close();
         }
 
         [Fact]
@@ -57,7 +62,6 @@ namespace Installerific.Tests
 
             Assert.Equal(2, _wizard.CurrentPageIndex);
             Assert.Equal(new[] { "loaded 0", "next 0", "loaded 2" }, _events);
-            _form.Close();
         }
 
         [Fact]
@@ -70,7 +74,6 @@ namespace Installerific.Tests
 
             Assert.Equal(0, _wizard.CurrentPageIndex);
             Assert.Equal(new[] { "loaded 0", "next 0", "loaded 1", "loaded 0", "cancel", "help" }, _events);
-            _form.Close();
         }
 
         [Fact]
@@ -86,7 +89,6 @@ namespace Installerific.Tests
             _wizard.BackButtonEnabled = false;
             Assert.True(IsEnabled(_wizard, "&Next >"));
             Assert.False(IsEnabled(_wizard, "< &Back"));
-            _form.Close();
         }
 
         [Fact]
@@ -99,7 +101,6 @@ namespace Installerific.Tests
             Click(_wizard, "&Finish");
 
             Assert.Contains("finish", _events);
-            _form.Close();
         }
     }
 }
