@@ -188,9 +188,11 @@ namespace TortaliaSoftware.ThemedWizard
                     // This clears leftover text when the new text is shorter.
                     Region region = GetTextRegionToInvalidate();
                     title = value;
-                    region.Union(GetTextRegionToInvalidate());
+                    using (Region newRegion = GetTextRegionToInvalidate())
+                        region.Union(newRegion);
                     // Invalidate the required area.
                     Invalidate(region);
+                    region.Dispose();
                 }
             }
         }
@@ -205,8 +207,10 @@ namespace TortaliaSoftware.ThemedWizard
                 {
                     Region region = GetTextRegionToInvalidate();
                     subtitle = value;
-                    region.Union(GetTextRegionToInvalidate());
+                    using (Region newRegion = GetTextRegionToInvalidate())
+                        region.Union(newRegion);
                     Invalidate(region);
+                    region.Dispose();
                 }
             }
         }
@@ -378,12 +382,14 @@ namespace TortaliaSoftware.ThemedWizard
             GetTextRects(out titleRect, out subtitleRect);
             if (!titleRect.IsEmpty)
             {
-                g.DrawString(title, titleFont, new SolidBrush(WizardColor), titleRect);
+                using (Brush brush = new SolidBrush(WizardColor))
+                    g.DrawString(title, titleFont, brush, titleRect);
             }
             if (!subtitleRect.IsEmpty)
             {
-                g.DrawString(subtitle, subtitleFont, 
-                             new SolidBrush(WizardColor), subtitleRect);
+                using (Brush brush = new SolidBrush(WizardColor))
+                    g.DrawString(subtitle, subtitleFont, 
+                                 brush, subtitleRect);
             }
         }
 
