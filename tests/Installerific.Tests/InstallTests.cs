@@ -133,6 +133,29 @@ namespace Installerific.Tests
         }
 
         [Fact]
+        public void CancelDuringTheInstallStopsIt()
+        {
+            var form = new frmMain(new StartParms(new[] { "/DESTINATION=" + _parent }));
+            form.Show();
+            Application.DoEvents();
+            Click(form, "&Next >");
+            Find<CheckBox>(form).Checked = true;
+            Click(form, "&Next >");
+            Assert.Equal(InstalledFolder, Find<TextBox>(form).Text);
+
+            // Cancel is clicked as the first file is reported.
+            var progress = (Label)typeof(frmMain).GetField("lblProgress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            progress.TextChanged += (s, e) => { if (form.Visible) Click(form, "Cancel"); };
+            Click(form, "&Next >");
+
+            Assert.False(form.Visible);
+            Assert.Empty(Directory.GetFiles(InstalledFolder, "*", SearchOption.AllDirectories));
+            foreach (var file in WindowsModeFiles())
+                Assert.False(File.Exists(file), file);
+            Assert.Null(OpenProgramsAndFeaturesKey());
+        }
+
+        [Fact]
         public void HelpOpensTheHelpPage()
         {
             var opened = Path.Combine(_parent, "opened.txt");

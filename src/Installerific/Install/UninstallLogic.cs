@@ -3,6 +3,7 @@ using Installerific.Install.WindowsInstaller;
 using Installerific.Logic.Entities;
 using TortaliaSoftware.Common;
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -192,6 +193,14 @@ namespace Installerific.Install
                         File.Delete(file);
                 }
 
+                // Windows cannot delete the running uninstaller, so there what is left goes once this
+                // process has ended.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT && filesInDir.Any(IsRunningExecutable))
+                {
+                    DeleteDirectoryAfterExit(destinationPath);
+                    return true;
+                }
+
                 // File.Delete does not throw for a file that is already gone, so this pass only
                 // removes what the first pass skipped.
                 foreach (var file in filesInDir)
@@ -212,6 +221,21 @@ namespace Installerific.Install
                 ShowDeleteFileErrorMessage();
                 return false;
             }
+        }
+
+        private static bool IsRunningExecutable(string file)
+        {
+            return string.Equals(Path.GetFullPath(file), typeof(UninstallLogic).Assembly.Location, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// A hidden PowerShell waits for this process to end, then deletes the folder with all that
+        /// is still in it.
+        /// </summary>
+        private static void DeleteDirectoryAfterExit(string path)
+        {
+            var command = $"Wait-Process -Id {Process.GetCurrentProcess().Id}; Remove-Item -LiteralPath '{Path.GetFullPath(path).Replace("'", "''")}' -Recurse -Force";
+            ProcessUtil.Shell("powershell.exe", $"-NoProfile -NonInteractive -Command \"{command}\"", ProcessWindowStyle.Hidden, false);
         }
 
         private static string GetExeFile(string[] files, string exeFilename)

@@ -19,6 +19,7 @@ namespace Installerific.Install
         private readonly StartParms _startParms;
         private readonly InstallLogic _installLogic;
         private bool _initialValue;
+        private bool _cancelled;
 
         public frmMain(StartParms startParms)
         {
@@ -59,16 +60,21 @@ namespace Installerific.Install
             if (!string.IsNullOrEmpty(destinationFolder))
             {
                 ShowSpace(destinationFolder);
-                // Suppresses TextChanged validation while the default path is written.
-                _initialValue = true;
+                // Suppresses TextChanged validation while the default path is written on the first
+                // entry; a value replaced on a later entry is checked as it changes.
+                _initialValue = string.IsNullOrEmpty(txtDestinationFolder.Text);
                 txtDestinationFolder.Text = Path.Combine(destinationFolder, _installLogic.GetApplicationFolder(_info));
                 _initialValue = false;
             }
             else
             {
-                ShowSpace(null);
                 // With no destination available the user must type or browse a folder to go on.
-                wizInstallerific.NextButtonEnabled = false;    
+                // A folder already there keeps the result of its check above.
+                if (string.IsNullOrEmpty(txtDestinationFolder.Text))
+                {
+                    ShowSpace(null);
+                    wizInstallerific.NextButtonEnabled = false;    
+                }
             }
         }
 
@@ -189,6 +195,8 @@ namespace Installerific.Install
 
         private void wizInstallerific_CancelButtonClick(object sender, EventArgs e)
         {
+            // An install or uninstall in progress stops at its next step, in GZipProgress.
+            _cancelled = true;
             Close();
         }
 
@@ -204,7 +212,7 @@ namespace Installerific.Install
             else if (wizInstallerific.CurrentPageIndex == pgProgress.PageIndex)
             {
                 // Install or uninstall runs on the UI thread inside this handler; only Cancel
-                // stays usable.
+                // stays usable, and it stops the run.
                 wizInstallerific.BackButtonEnabled = false;
                 wizInstallerific.NextButtonEnabled = false;
                 wizInstallerific.HelpButtonEnabled = false;
@@ -262,6 +270,10 @@ namespace Installerific.Install
                     wizInstallerific.BackButtonEnabled = false;
                 }
             }
+            catch (OperationCanceledException)
+            {
+                // Cancel was clicked: the form is already closed.
+            }
             catch (Exception why)
             {
                 // On failure the form stays on the progress page with only Cancel enabled.
@@ -302,6 +314,10 @@ namespace Installerific.Install
                 }
 
             }
+            catch (OperationCanceledException)
+            {
+                // Cancel was clicked: the form is already closed.
+            }
             catch (Exception why)
             {
                 GuiException.HandleException(why);
@@ -325,6 +341,10 @@ namespace Installerific.Install
 
             // Lets the label and bar repaint while work runs on the UI thread.
             Application.DoEvents();
+
+            // A Cancel click handled just now ends the run here, before its next step.
+            if (_cancelled)
+                throw new OperationCanceledException();
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
@@ -340,21 +360,28 @@ namespace Installerific.Install
 
         private void txtDestinationFolder_TextChanged(object sender, EventArgs e)
         {
-            // The default path is assigned without validation; the guard is set around that
-            // assignment in SetDestinationFolder.
+            // The default path is assigned without validation on the first entry; the guard is set
+            // around that assignment in SetDestinationFolder.
             if(!_initialValue)
                 CheckDestinationFolder();
         }
 
         private void CheckDestinationFolder()
         {
-            // GetApplicationFolder must not return null or empty here, since string.Replace throws
-            // for that. Every occurrence of the name is removed, so "D:\Apps\MyApp" with "MyApp"
-            // is checked as "D:\Apps\", a parent that must already exist.
-            string path = txtDestinationFolder.Text.Replace(_installLogic.GetApplicationFolder(_info), string.Empty);
+            // GetApplicationFolder must not return null here, since EndsWith throws for that. Only
+            // the name at the end is removed, so "D:\Apps\MyApp" with "MyApp" is checked as
+            // "D:\Apps\", a parent that must already exist.
+            string path = txtDestinationFolder.Text;
+            string applicationFolder = _installLogic.GetApplicationFolder(_info);
+            if (path.EndsWith(applicationFolder, StringComparison.Ordinal))
+                path = path.Substring(0, path.Length - applicationFolder.Length);
             epValidation.SetError(txtDestinationFolder, string.Empty);
             // Next starts enabled and each failed check below turns it off again.
             wizInstallerific.NextButtonEnabled = true;
+
+            // A typed folder may be on another drive than the one shown, so its space is read.
+            if (Directory.Exists(path))
+                ShowSpace(path);
             
             if (!Directory.Exists(path))
             {

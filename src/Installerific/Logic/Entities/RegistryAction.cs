@@ -19,7 +19,7 @@ namespace Installerific.Logic.Entities
         {
             this.IsDirty = false;
             // String is the kind used unless a caller chooses another.
-            ValueType = RegistryValueKind.String;
+            _valueType = RegistryValueKind.String;
         }
 
         public bool IsDirty { get; set; }
