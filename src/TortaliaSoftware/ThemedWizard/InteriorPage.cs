@@ -22,11 +22,11 @@ namespace TortaliaSoftware.ThemedWizard
 
         private string title = ThemesResource.ResourceManager.GetString("InteriorTitle");
 
-        private Font titleFont = new Font("Microsoft Sans", 8.25F, FontStyle.Bold, GraphicsUnit.Point);
+        private Font titleFont = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point);
 
         private string subtitle = ThemesResource.ResourceManager.GetString("InteriorSubtitle");
 
-        private Font subtitleFont = new Font("Microsoft Sans", 8.25F,
+        private Font subtitleFont = new Font("Microsoft Sans Serif", 8.25F,
                                              GraphicsUnit.Point);
 
         private Panel panel = new Panel();

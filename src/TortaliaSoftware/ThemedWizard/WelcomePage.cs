@@ -19,11 +19,11 @@ namespace TortaliaSoftware.ThemedWizard
 
         private string title = string.Empty;
 
-        private Font titleFont = new Font("Microsoft Sans", 12F, FontStyle.Bold, GraphicsUnit.Point);
+        private Font titleFont = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point);
 
         private string subtitle = string.Empty;
 
-        private Font subtitleFont = new Font("Microsoft Sans", 8.25F, GraphicsUnit.Point);
+        private Font subtitleFont = new Font("Microsoft Sans Serif", 8.25F, GraphicsUnit.Point);
 
         #endregion Fields
 
