@@ -72,7 +72,7 @@ namespace Installerific.Install
                         makeShortCut.RemovePinnedShortcutFromTaskBar(wshShortcut);
                         break;
                     case ShortcutType.PinToStartMenu:
-                        makeShortCut.RemovedPinnedShortcutFromStart(_silent, wshShortcut);
+                        makeShortCut.RemovePinnedShortcutFromStart(_silent, wshShortcut);
                         break;
                     default:
                         break;

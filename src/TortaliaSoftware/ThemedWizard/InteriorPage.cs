@@ -52,7 +52,7 @@ namespace TortaliaSoftware.ThemedWizard
             // Layout can change the z-order, so the panel is sent to the back each time. Docking
             // follows the reverse z-order, so this makes the panel dock first and claim the top
             // strip before other docked children.
-            this.Layout += new LayoutEventHandler(WelcomePage_Layout); 
+            this.Layout += new LayoutEventHandler(InteriorPage_Layout); 
             this.Controls.Add(panel); 
         }
 
@@ -62,7 +62,7 @@ namespace TortaliaSoftware.ThemedWizard
         /// <summary>
         /// Keeps the header panel at the back of the z-order
         /// </summary>
-        void WelcomePage_Layout(object sender, LayoutEventArgs e)
+        void InteriorPage_Layout(object sender, LayoutEventArgs e)
         {
             panel.SendToBack(); 
         }
@@ -100,10 +100,10 @@ namespace TortaliaSoftware.ThemedWizard
                     headerPanelBackgroundImage = value;
                     Invalidate(HeaderRect);
                     // Only edits made in the designer mark the theme as Custom. While a theme is
-                    // being applied (ApplingTheme), it must not overwrite itself. The change goes
+                    // being applied (ApplyingTheme), it must not overwrite itself. The change goes
                     // through the property descriptor so the designer sees it; a wizard without a
                     // Theme property is left alone.
-                    if (!ApplingTheme && DesignMode)
+                    if (!ApplyingTheme && DesignMode)
                     {
                         PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(Wizard);
                         PropertyDescriptor theme = properties["Theme"];
@@ -144,7 +144,7 @@ namespace TortaliaSoftware.ThemedWizard
                     }
 
                     //Set theme to custom
-                    if (!ApplingTheme && DesignMode)
+                    if (!ApplyingTheme && DesignMode)
                     {
                         PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(Wizard);
                         PropertyDescriptor theme = properties["Theme"];
@@ -222,12 +222,12 @@ namespace TortaliaSoftware.ThemedWizard
             int width = iconImage == null ? Width - 12 : Width - 66;
             if (title != null && title.Length != 0)
             {
-                SizeF considerBounds = graphics.MeasureString(title, titleFont, new Size(width, 48));
-                if (considerBounds.Width <= 0 || considerBounds.Height <= 0)
+                SizeF textSize = graphics.MeasureString(title, titleFont, new Size(width, 48));
+                if (textSize.Width <= 0 || textSize.Height <= 0)
                     titleRect = RectangleF.Empty;
                 else
                 {
-                    titleRect = new RectangleF(new PointF(6, 6), considerBounds);
+                    titleRect = new RectangleF(new PointF(6, 6), textSize);
                 }
             }
             else
@@ -239,14 +239,14 @@ namespace TortaliaSoftware.ThemedWizard
                 // With a title, 6 pixels are kept as a gap, so a 13-pixel title leaves 42 - 13 =
                 // 29.
                 float dy = titleRect.IsEmpty ? 48 - titleRect.Height : 42 - titleRect.Height;
-                SizeF considerBounds = graphics.MeasureString(subtitle, subtitleFont, new SizeF(width, dy));
-                if (considerBounds.Width <= 0 || considerBounds.Height <= 0)
+                SizeF textSize = graphics.MeasureString(subtitle, subtitleFont, new SizeF(width, dy));
+                if (textSize.Width <= 0 || textSize.Height <= 0)
                     subtitleRect = RectangleF.Empty;
                 else
                 {
                     // Below a title the subtitle is indented to x 12 and starts at 6 + title
                     // height + 6.
-                    subtitleRect = new RectangleF(new PointF(titleRect.IsEmpty ? 6 : 12, titleRect.IsEmpty ? 6 : 12 + titleRect.Height), considerBounds);
+                    subtitleRect = new RectangleF(new PointF(titleRect.IsEmpty ? 6 : 12, titleRect.IsEmpty ? 6 : 12 + titleRect.Height), textSize);
                 }
             }
             else
@@ -316,7 +316,7 @@ namespace TortaliaSoftware.ThemedWizard
 
         /// <summary>
         /// Values go through the public setters so each change invalidates its own area. In design
-        /// mode, the image and icon setters can also mark the theme Custom unless ApplingTheme is
+        /// mode, the image and icon setters can also mark the theme Custom unless ApplyingTheme is
         /// set.
         /// </summary>
         internal override void Reset()

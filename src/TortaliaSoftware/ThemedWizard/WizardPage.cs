@@ -20,7 +20,7 @@ namespace TortaliaSoftware.ThemedWizard
         /// Set while a theme is applied, so property changes made by the theme do not turn the theme
         /// to Custom.
         /// </summary>
-        internal bool ApplingTheme;
+        internal bool ApplyingTheme;
 
         #endregion Fields
 

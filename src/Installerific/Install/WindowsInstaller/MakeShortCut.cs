@@ -62,7 +62,7 @@ namespace Installerific.Install.WindowsInstaller
         /// <summary>
         /// Deleting the pinned file asks the user nothing, so silent changes nothing here.
         /// </summary>
-        public void RemovedPinnedShortcutFromStart(bool silent, WindowsShortCut shortcut)
+        public void RemovePinnedShortcutFromStart(bool silent, WindowsShortCut shortcut)
         {
             Delete(PinnedStartFolder, shortcut);
         }
