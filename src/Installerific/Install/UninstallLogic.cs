@@ -150,7 +150,7 @@ namespace Installerific.Install
             var uninstallLocation = Path.Combine(destinationPath, "Uninstall.exe");
 
             // Example UninstallerString: C:\App\Uninstall.exe /UNINSTALL /DESTINATION="C:\App".
-            WindowsApplication app = new WindowsApplication()
+            return new WindowsApplication()
             {
                 InstallGuid = info.BuildOptions.InstallGuid,
                 DisplayName = info.ProductName,
@@ -163,8 +163,6 @@ namespace Installerific.Install
                 URLInfoAbout = info.WebPagesInfo.ProductWebPage,
                 Contact = info.WindowsInfo.Contact
             };
-
-            return app;
         }
 
         private bool RemoveFiles(string destinationPath, string exeFilename, ProgressDelegate progressAction)

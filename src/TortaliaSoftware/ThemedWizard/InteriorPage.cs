@@ -277,9 +277,7 @@ namespace TortaliaSoftware.ThemedWizard
             RectangleF subtitleRect;
             GetTextRects(out titleRect, out subtitleRect);
 
-            Region region = GetTextRegionToInvalidate(titleRect, subtitleRect);
-
-            return region;
+            return GetTextRegionToInvalidate(titleRect, subtitleRect);
         }
 
         /// <summary>

@@ -46,14 +46,12 @@ namespace Installerific.Logic.Entities
                 // A null list or FtpInfo is replaced before reading, so this getter can allocate
                 // and never dereferences null.
                 EnsureChildren();
-                bool portable =
-                    _isDirty 
+                return
+                    _isDirty
                     || FtpInfo.IsDirty
                     || (this.FileSystemActions != null && IsListDirty(this.FileSystemActions))
                     || (this.RegistryActions != null && IsListDirty(this.RegistryActions))
                 ;
-
-                return portable;
             }
             set
             {

@@ -67,7 +67,7 @@ namespace Installerific.Logic.Entities
                 // Children are created before reading so none of the chained IsDirty calls hits
                 // null.
                 EnsureChildren();
-                bool rv =
+                return
                     _isDirty
                     || BuildOptions.IsDirty
                     || ChocolateyInfo.IsDirty
@@ -79,8 +79,6 @@ namespace Installerific.Logic.Entities
                     || WizardInfo.IsDirty
                     || (TargetFolders != null && IsListDirty(TargetFolders))
                    ;
-
-                return rv;
             }
             set
             {

@@ -58,8 +58,7 @@ namespace Installerific.Logic.Entities
                 // Items must never be null, because this getter and the setter iterate it without
                 // a check. Name, Parent and the flags are auto-properties and do not raise
                 // IsDirty.
-                bool rv = _isDirty || IsListDirty(Items);
-                return rv;
+                return _isDirty || IsListDirty(Items);
             }
             set
             {

@@ -25,11 +25,10 @@ namespace Installerific.Logic.Entities
             {
                 EnsureChildren();
                 // && binds tighter than ||, so the null check guards only the shortcut scan.
-                bool windows =
+                return
                     _isDirty
                     || FtpInfo.IsDirty
                     || WindowsShortcuts != null && IsListDirty(WindowsShortcuts);
-                return windows;
             }
             set
             {
