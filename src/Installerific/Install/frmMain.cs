@@ -379,19 +379,20 @@ namespace Installerific.Install
             // Next starts enabled and each failed check below turns it off again.
             wizInstallerific.NextButtonEnabled = true;
 
-            // A typed folder may be on another drive than the one shown, so its space is read.
-            if (Directory.Exists(path))
-                ShowSpace(path);
-            
             if (!Directory.Exists(path))
             {
                 epValidation.SetError(txtDestinationFolder, "Invalid directory");
                 wizInstallerific.NextButtonEnabled = false;
             }
-            else if (_driveSpace > 0 && _info.SumOfFileSizes > _driveSpace)
+            else
             {
-                epValidation.SetError(txtDestinationFolder, "Not enough free space");
-                wizInstallerific.NextButtonEnabled = false;
+                // A typed folder may be on another drive than the one shown, so its space is read.
+                ShowSpace(path);
+                if (_driveSpace > 0 && _info.SumOfFileSizes > _driveSpace)
+                {
+                    epValidation.SetError(txtDestinationFolder, "Not enough free space");
+                    wizInstallerific.NextButtonEnabled = false;
+                }
             }
         }
 

@@ -378,16 +378,17 @@ namespace TortaliaSoftware.ThemedWizard
             RectangleF titleRect;
             RectangleF subtitleRect;
             GetTextRects(out titleRect, out subtitleRect);
-            if (!titleRect.IsEmpty)
+            using (Brush brush = new SolidBrush(WizardColor))
             {
-                using (Brush brush = new SolidBrush(WizardColor))
+                if (!titleRect.IsEmpty)
+                {
                     g.DrawString(title, titleFont, brush, titleRect);
-            }
-            if (!subtitleRect.IsEmpty)
-            {
-                using (Brush brush = new SolidBrush(WizardColor))
+                }
+                if (!subtitleRect.IsEmpty)
+                {
                     g.DrawString(subtitle, subtitleFont, 
                                  brush, subtitleRect);
+                }
             }
         }
 
